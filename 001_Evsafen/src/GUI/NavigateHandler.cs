@@ -1,0 +1,7 @@
+namespace Evsafen.GUI
+{
+  /// <summary>
+  /// Asks to move playback to the given time.
+  /// </summary>
+  public delegate void NavigateHandler(double time);
+}

@@ -1,0 +1,13 @@
+namespace Evsafen.Media
+{
+  /// <summary>
+  /// Role a media manager is working in.
+  /// </summary>
+  public enum RecorderMode
+  {
+    Unknown,
+    Player,
+    Previewer,
+    Recorder
+  }
+}
