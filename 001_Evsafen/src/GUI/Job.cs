@@ -32,6 +32,7 @@ namespace Evsafen.GUI
     private ArrayList tasksLeft;
     private Task curTask;
     private ArrayList tasksFinished;
+    private bool canceled;
 
     public Job()
     {
@@ -47,6 +48,14 @@ namespace Evsafen.GUI
     public ArrayList Tasks
     {
       get { return this.tasks; }
+    }
+
+    /// <summary>
+    /// Whether the last run was cancelled, by Cancel or by a failed task.
+    /// </summary>
+    public bool Canceled
+    {
+      get { return this.canceled; }
     }
 
     protected void AppendTaskInfo(string info)
@@ -87,6 +96,7 @@ namespace Evsafen.GUI
       if (state != JobState.Idle)
         throw new JobException("Can't start job not in the Idle state");
       state = JobState.Working;
+      canceled = false;
 
       int workLeft = 0;
       completedWork = 0;
@@ -113,6 +123,7 @@ namespace Evsafen.GUI
       if (state != JobState.Working)
         throw new JobException("Can't cancel a job not in the Working state");
       state = JobState.Canceling;
+      canceled = true;
 
       if (this.curTask != null)
       {

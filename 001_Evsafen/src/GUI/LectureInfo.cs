@@ -7,8 +7,6 @@ using PullApartTabDemo;
 
 namespace Evsafen.GUI
 {
-    public delegate void NavigateHandler(double time);
-
     /// <summary>
     /// Summary description for LectureInfo.
     /// </summary>

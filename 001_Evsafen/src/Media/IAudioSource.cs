@@ -1,0 +1,9 @@
+namespace Evsafen.Media
+{
+  /// <summary>
+  /// Audio capture device.
+  /// </summary>
+  public interface IAudioSource : IMediaSource
+  {
+  }
+}

@@ -1,0 +1,9 @@
+namespace Evsafen.Media
+{
+  /// <summary>
+  /// Video capture device.
+  /// </summary>
+  public interface IVideoSource : IMediaSource
+  {
+  }
+}
