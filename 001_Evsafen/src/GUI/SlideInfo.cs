@@ -109,11 +109,10 @@ namespace Evsafen.GUI {
 					faqsList.Items.AddRange(slide.faqs.ToArray());
 
 					// Setting the text below fires TextChanged, which saves annotations for the
-					// new slide.
+					// new slide, so its own note is read before the box changes.
 					tbTitleUA.Text = slide.title;
-					rtbAnnotationsText.Clear();
 					UserAnnotation annotation = UserAnnotationManager.getUserAnnByKey(slide.id);
-					if (annotation != null) rtbAnnotationsText.Text = annotation.Text;
+					rtbAnnotationsText.Text = annotation != null ? annotation.Text : "";
 				}
 			}
 		}
