@@ -1,0 +1,125 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Evsafen;
+using Evsafen.GUI;
+using Xunit;
+
+namespace Tests
+{
+    public class PlayerWindowTests
+    {
+        static void DoubleClick(NavigationTree tree, int node, int child)
+        {
+            TreeView view = Private.Get<TreeView>(tree, "navTree");
+            TreeNode timeNode = view.Nodes[node].Nodes[child];
+            Private.Call(tree, "navTree_NodeMouseDoubleClick", view, new TreeNodeMouseClickEventArgs(timeNode, MouseButtons.Left, 2, 0, 0));
+        }
+
+        [Fact]
+        public void LectureInfoShowsTheLectureAndNavigatesFromSlidesKeywordsAndIndex()
+        {
+            LectureInfo info = new LectureInfo();
+            List<double> times = new List<double>();
+            info.Navigate += times.Add;
+            Lecture lecture = Sample.Lecture();
+            info.Lecture = lecture;
+
+            Assert.Equal(lecture.title, Private.Get<Label>(info, "lbLecTitle").Text);
+            Assert.Single(Private.Get<QuestionTree>(info, "quizTree").QuestionNodes);
+            Assert.False(Private.Get<Button>(info, "btnReselect").Enabled);
+            DoubleClick(Private.Get<NavigationTree>(info, "slideTree"), 0, 1);
+            DoubleClick(Private.Get<NavigationTree>(info, "indexTree"), 2, 0);
+            Assert.Equal(new double[] { 120, 60 }, times.ToArray());
+
+            ListBox index = Private.Get<ListBox>(info, "permIndexLB");
+            Private.Click(info, "buttIndex_Click");
+            int all = index.Items.Count;
+            Private.Get<TextBox>(info, "tbFilter").Text = "PAT";
+            Private.Click(info, "buttFilter_Click");
+            Assert.Equal(3, index.Items.Count);
+            foreach (PermIndexItem item in index.Items)
+                Assert.Equal("Paths", item.keyword);
+            index.SelectedIndex = 0;
+            Private.Click(info, "permIndexLB_DoubleClick");
+            Assert.Equal(60, times[2]);
+            Private.Click(info, "buttRefresh_Click");
+            Assert.Equal(all, index.Items.Count);
+        }
+
+        [Fact]
+        public void IndexOptionsApplyOnOkOnly()
+        {
+            PermIndexOptions options = new PermIndexOptions();
+            List<NumericUpDown> numbers = new List<NumericUpDown>();
+            foreach (Control control in options.Controls)
+                if (control is NumericUpDown)
+                    numbers.Add((NumericUpDown)control);
+            numbers[0].Value = 1;
+            Private.Click(options, "btnCancel_Click");
+            Assert.Equal(3, PermIndexManager.WordsLeft);
+
+            options = new PermIndexOptions();
+            Private.Get<NumericUpDown>(options, "nudWordsLeft").Value = 1;
+            Private.Click(options, "btnOK_Click");
+            Assert.Equal(1, PermIndexManager.WordsLeft);
+            PermIndexManager.WordsLeft = 3;
+        }
+
+        [Fact]
+        public void SlideInfoShowsTheSlideAndSavesTheUsersNote()
+        {
+            string folder = Sample.NewFolder();
+            SlideInfo info = new SlideInfo();
+            info.sendFilePath(Path.Combine(folder, "Published", "lecture.xml"));
+            Slide slide = Sample.Lecture().presentations[0].slides[0];
+            slide.links.Add(new Link("Handout"));
+            slide.faqs.Add(new FAQ("Why?"));
+            info.Slide = slide;
+
+            Assert.Equal("Handout", Private.Get<ListBox>(info, "linksList").Items[0].ToString());
+            Assert.Equal("Why?", Private.Get<ListBox>(info, "faqsList").Items[0].ToString());
+            Assert.Equal("What is a graph notes", Private.Get<RichTextBox>(info, "notesTextBox").Text);
+            Private.Get<TextBox>(info, "tbUAFileName").Text = "mine";
+            Private.Get<RichTextBox>(info, "rtbAnnotationsText").Text = "look again";
+
+            Assert.Contains("look again", File.ReadAllText(Path.Combine(folder, "mine.lua")));
+        }
+
+        [Fact]
+        public void SlideInfoKeepsEachSlidesNoteWhenMovingBetweenSlides()
+        {
+            SlideInfo info = new SlideInfo();
+            info.sendFilePath(Path.Combine(Sample.NewFolder(), "Published", "lecture.xml"));
+            List<Slide> slides = Sample.Lecture().presentations[0].slides;
+            UserAnnotationManager.addUserAnnotation(slides[0].id, "first note");
+            UserAnnotationManager.addUserAnnotation(slides[1].id, "second note");
+            RichTextBox note = Private.Get<RichTextBox>(info, "rtbAnnotationsText");
+
+            info.Slide = slides[0];
+            info.Slide = slides[1];
+            Assert.Equal("second note", note.Text);
+            info.Slide = slides[0];
+            Assert.Equal("first note", note.Text);
+        }
+
+        [Fact]
+        public void MainWindowOpensALectureAndShowsTheSlideAtTheTimeNavigatedTo()
+        {
+            string folder = Path.Combine(Sample.NewFolder(), "Published");
+            Directory.CreateDirectory(folder);
+            using (FileStream file = new FileStream(Path.Combine(folder, "lecture.xml"), FileMode.Create))
+                new XmlSerializer(typeof(Lecture)).Serialize(file, Sample.Lecture());
+
+            MainForm main = new MainForm(Path.Combine(folder, "lecture.xml"));
+            SlideInfo slideInfo = Private.Get<SlideInfo>(main, "slideInfo");
+            Assert.Equal("What is a graph", slideInfo.Slide.title);
+            Assert.NotNull(Private.Get<LectureInfo>(main, "lectureInfo").Lecture);
+            main.Navigate(65);
+
+            Assert.Equal("Paths", slideInfo.Slide.title);
+            Assert.Equal(65, Private.Get<SkinnedTrackBar>(main, "trackPosition").Value);
+        }
+    }
+}
