@@ -407,8 +407,8 @@ namespace RalnoTor
                 this.listboxQuestions.Items.Clear();
 
                 if (this.slide != null)
-                    foreach (FAQ fAQ in this.slide.faqs)
-                        this.listboxQuestions.Items.Add(fAQ);
+                    foreach (FAQ item in this.slide.faqs)
+                        this.listboxQuestions.Items.Add(item);
 
                 this.listboxQuestions.Items.Add(new NewFAQItem());
 
@@ -460,8 +460,8 @@ namespace RalnoTor
                 this.listboxQuestions.Items.Clear();
 
                 if (this.slide != null)
-                    foreach (FAQ fAQ in this.slide.faqs)
-                        this.listboxQuestions.Items.Add(fAQ);
+                    foreach (FAQ item in this.slide.faqs)
+                        this.listboxQuestions.Items.Add(item);
 
                 this.listboxQuestions.Items.Add(new NewFAQItem());
 

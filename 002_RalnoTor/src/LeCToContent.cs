@@ -391,14 +391,18 @@ namespace RalnoTor
 			UpdateSlideInfo();
 			curSlide = slide;
 			GetSlideInfo();
-			// The presentation name and title are overwritten on every switch, so whatever was
-			// stored in the XML for these fields is replaced by the live values.
-			slideContent.presentationName = presentation.Name;
-			slideContent.title = curSlide.Name;
-			// A slide with a title placeholder uses its text as the title; otherwise the slide's
-			// own Name is kept from the line above.
-			if (curSlide.Shapes.HasTitle == OFF.MsoTriState.msoTrue)
-				slideContent.title = curSlide.Shapes.Title.TextFrame.TextRange.Text;
+			// A null slide, as when the presentation closes, leaves the editors with no content.
+			if (curSlide != null)
+			{
+				// The presentation name and title are overwritten on every switch, so whatever was
+				// stored in the XML for these fields is replaced by the live values.
+				slideContent.presentationName = presentation.Name;
+				slideContent.title = curSlide.Name;
+				// A slide with a title placeholder uses its text as the title; otherwise the slide's
+				// own Name is kept from the line above.
+				if (curSlide.Shapes.HasTitle == OFF.MsoTriState.msoTrue)
+					slideContent.title = curSlide.Shapes.Title.TextFrame.TextRange.Text;
+			}
 			// All five editors share the same slideContent instance, so edits in any panel land in
 			// the object that the next UpdateSlideInfo serializes.
 			this.questionEditor.Slide = slideContent;
@@ -406,7 +410,8 @@ namespace RalnoTor
 			this.linkEditor.Slide = slideContent;
 			this.webEditor.Slide = slideContent;
 			this.faqEditor.Slide = slideContent;
-			this.SetTitle();
+			if (curSlide != null)
+				this.SetTitle();
 		}
 		public PPT.Slide Slide{get{return curSlide;}}
 		

@@ -9,6 +9,7 @@ using System.Xml.Serialization;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using Evsafen;
+using Presentation = Microsoft.Office.Interop.PowerPoint.Presentation;
 
 namespace RalnoTor
 {
