@@ -250,34 +250,37 @@ namespace Microsoft.Office.Interop.PowerPoint
     }
 
     /// <summary>
-    /// The presentation's slides, numbered from 1.
+    /// A collection numbered from 1, as the host's collections are.
     /// </summary>
-    public class Slides : IEnumerable<Slide>
+    public class OneBasedList<T> : IEnumerable<T>
     {
-        private readonly List<Slide> slides = new List<Slide>();
+        protected readonly List<T> items = new List<T>();
 
-        public int Count { get { return slides.Count; } }
+        public int Count { get { return items.Count; } }
 
-        public Slide this[int index] { get { return slides[index - 1]; } }
+        public T this[int index] { get { return items[index - 1]; } }
 
-        public int IndexOf(Slide slide)
+        internal void Add(T item)
         {
-            return slides.IndexOf(slide) + 1;
+            items.Add(item);
         }
 
-        internal void Add(Slide slide)
+        public IEnumerator<T> GetEnumerator()
         {
-            slides.Add(slide);
-        }
-
-        public IEnumerator<Slide> GetEnumerator()
-        {
-            return slides.GetEnumerator();
+            return items.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return slides.GetEnumerator();
+            return items.GetEnumerator();
+        }
+    }
+
+    public class Slides : OneBasedList<Slide>
+    {
+        public int IndexOf(Slide slide)
+        {
+            return items.IndexOf(slide) + 1;
         }
     }
 
@@ -310,17 +313,8 @@ namespace Microsoft.Office.Interop.PowerPoint
         public Shapes Shapes { get; private set; }
     }
 
-    /// <summary>
-    /// A slide's shapes, numbered from 1.
-    /// </summary>
-    public class Shapes : IEnumerable<Shape>
+    public class Shapes : OneBasedList<Shape>
     {
-        private readonly List<Shape> shapes = new List<Shape>();
-
-        public int Count { get { return shapes.Count; } }
-
-        public Shape this[int index] { get { return shapes[index - 1]; } }
-
         public MsoTriState HasTitle
         {
             get { return Title != null ? MsoTriState.msoTrue : MsoTriState.msoFalse; }
@@ -328,29 +322,14 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         public Shape Title
         {
-            get { return shapes.FirstOrDefault(shape => shape.kind == Shape.TitleKind); }
+            get { return items.FirstOrDefault(shape => shape.kind == Shape.TitleKind); }
         }
 
         public Shape AddTextbox(MsoTextOrientation Orientation, float Left, float Top, float Width, float Height)
         {
             Shape shape = new Shape("TextBox " + (Count + 1), Shape.TextBoxKind, true, "");
-            shapes.Add(shape);
+            items.Add(shape);
             return shape;
-        }
-
-        internal void Add(Shape shape)
-        {
-            shapes.Add(shape);
-        }
-
-        public IEnumerator<Shape> GetEnumerator()
-        {
-            return shapes.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return shapes.GetEnumerator();
         }
     }
 
