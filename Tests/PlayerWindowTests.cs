@@ -52,11 +52,7 @@ namespace Tests
         public void IndexOptionsApplyOnOkOnly()
         {
             PermIndexOptions options = new PermIndexOptions();
-            List<NumericUpDown> numbers = new List<NumericUpDown>();
-            foreach (Control control in options.Controls)
-                if (control is NumericUpDown)
-                    numbers.Add((NumericUpDown)control);
-            numbers[0].Value = 1;
+            Private.Get<NumericUpDown>(options, "nudWordsLeft").Value = 1;
             Private.Click(options, "btnCancel_Click");
             Assert.Equal(3, PermIndexManager.WordsLeft);
 
