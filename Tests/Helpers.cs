@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Xml.Serialization;
 using Evsafen;
 using Xunit;
 
@@ -79,6 +80,18 @@ namespace Tests
             lecture.presentations.Add(presentation);
             lecture.timeLine = TimeLine.Create(lecture.presentations);
             return lecture;
+        }
+
+        /// <summary>
+        /// Writes the lecture as "Published/lecture.xml" in a new folder and gives that file's path.
+        /// </summary>
+        public static string Write(Lecture lecture)
+        {
+            string folder = Path.Combine(NewFolder(), "Published");
+            Directory.CreateDirectory(folder);
+            using (FileStream file = new FileStream(Path.Combine(folder, "lecture.xml"), FileMode.Create))
+                new XmlSerializer(typeof(Lecture)).Serialize(file, lecture);
+            return Path.Combine(folder, "lecture.xml");
         }
     }
 }

@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using Evsafen;
 using Evsafen.GUI;
 using Xunit;
@@ -103,12 +105,7 @@ namespace Tests
         [Fact]
         public void MainWindowOpensALectureAndShowsTheSlideAtTheTimeNavigatedTo()
         {
-            string folder = Path.Combine(Sample.NewFolder(), "Published");
-            Directory.CreateDirectory(folder);
-            using (FileStream file = new FileStream(Path.Combine(folder, "lecture.xml"), FileMode.Create))
-                new XmlSerializer(typeof(Lecture)).Serialize(file, Sample.Lecture());
-
-            MainForm main = new MainForm(Path.Combine(folder, "lecture.xml"));
+            MainForm main = new MainForm(Sample.Write(Sample.Lecture()));
             SlideInfo slideInfo = Private.Get<SlideInfo>(main, "slideInfo");
             Assert.Equal("What is a graph", slideInfo.Slide.title);
             Assert.NotNull(Private.Get<LectureInfo>(main, "lectureInfo").Lecture);
@@ -116,6 +113,37 @@ namespace Tests
 
             Assert.Equal("Paths", slideInfo.Slide.title);
             Assert.Equal(65, Private.Get<SkinnedTrackBar>(main, "trackPosition").Value);
+        }
+
+        [Fact]
+        public void SlideInfoOpensADoubleClickedLinkWithTheSystemsProgram()
+        {
+            string bin = Sample.NewFolder();
+            string opened = Path.Combine(bin, "opened");
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\nprintf '%s\\n' \"$@\" > " + opened + ".tmp && mv " + opened + ".tmp " + opened + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            Lecture lecture = Sample.Lecture();
+            Link link = new Link("Notes file");
+            link.Uri = "sorting/notes.txt";
+            lecture.presentations[0].slides[0].links.Add(link);
+            string file = Sample.Write(lecture);
+            SlideInfo info = Private.Get<SlideInfo>(new MainForm(file), "slideInfo");
+            string path = Environment.GetEnvironmentVariable("PATH");
+            try
+            {
+                Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+                Private.Get<ListBox>(info, "linksList").SelectedIndex = 0;
+                Private.Click(info, "linksList_DoubleClick");
+                for (int wait = 0; wait < 100 && !File.Exists(opened); wait++)
+                    Thread.Sleep(100);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+
+            string uri = new Uri(Path.Combine(Path.GetDirectoryName(file), "sorting/notes.txt")).AbsoluteUri;
+            Assert.Equal(uri + "\n", File.ReadAllText(opened));
         }
     }
 }

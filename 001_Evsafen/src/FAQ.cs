@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Xml.Serialization;
 
 namespace Evsafen
@@ -41,7 +40,7 @@ namespace Evsafen
     /// </summary>
     public void Present()
     {
-      Process.Start(this.uri);
+      Link.Open(this.uri);
     }
 
     public void MakeRelative(string folder)

@@ -42,7 +42,7 @@ namespace Evsafen
     /// </summary>
     public void Present()
     {
-      Process.Start(this.uri);
+      Open(this.uri);
     }
 
     public void MakeRelative(string folder)
@@ -53,6 +53,18 @@ namespace Evsafen
     public void MakeAbsolute(string folder)
     {
       this.uri = AbsoluteUri(this.uri, folder);
+    }
+
+    /// <summary>
+    /// Opens the URI with the system's program: on Unix through xdg-open, which gets the URI whole
+    /// as its one argument, since Mono hands no URI to the desktop's opener itself.
+    /// </summary>
+    internal static void Open(string uri)
+    {
+      if (Environment.OSVersion.Platform == PlatformID.Unix)
+        Process.Start("xdg-open", "\"" + uri + "\"");
+      else
+        Process.Start(uri);
     }
 
     /// <summary>
