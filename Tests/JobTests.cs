@@ -13,12 +13,12 @@ namespace Tests
         /// </summary>
         class WaitingTask : Evsafen.GUI.Task
         {
-            public bool undone;
+            public bool undone, undoFails;
             public override int Length { get { return 10; } }
             public override string Description { get { return "Waiting"; } }
             public override void Start() { }
             public override void Cancel() { }
-            public override void Undo() { undone = true; Job.TaskFinished(true); }
+            public override void Undo() { undone = true; Job.TaskFinished(!undoFails); }
         }
 
         [Fact]
@@ -42,6 +42,16 @@ namespace Tests
             Assert.False(File.Exists(Path.Combine(folder, "copy.bin")));
             Assert.False(File.Exists(Path.Combine(folder, "second.bin")));
             Assert.Throws<JobException>(() => job.Cancel());
+
+            // An undo that fails still ends the cancel.
+            finished = false;
+            job.Tasks.Clear();
+            WaitingTask failing = new WaitingTask();
+            failing.undoFails = true;
+            job.Tasks.Add(failing);
+            job.Start();
+            job.Cancel();
+            Assert.True(finished && failing.undone);
         }
 
         [Fact]

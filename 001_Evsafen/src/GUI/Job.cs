@@ -213,8 +213,9 @@ namespace Evsafen.GUI
       if (state == JobState.Idle)
         throw new JobException("Internal error, Idle job's task finished");
 
-      // A failed task turns the job into a cancel, rolling back completed tasks.
-      if (result == false)
+      // A failed task turns the job into a cancel, rolling back completed tasks. A failed undo
+      // is counted like any other, so the rollback goes on.
+      if (result == false && state == JobState.Working)
       {
         Cancel();
         return;
