@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -29,7 +30,15 @@ namespace Tests
             info.Lecture = lecture;
 
             Assert.Equal(lecture.title, Private.Get<Label>(info, "lbLecTitle").Text);
-            Assert.Single(Private.Get<QuestionTree>(info, "quizTree").QuestionNodes);
+            QuestionTree quiz = Private.Get<QuestionTree>(info, "quizTree");
+            Assert.Single(quiz.QuestionNodes);
+            // A pressed answer is hot, selected and focused at once, and shows its colour.
+            Bitmap bitmap = new Bitmap(20, 20);
+            Private.Call(quiz, "treeQuestions_MouseDown", null, null);
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+                Private.Call(quiz, "treeQuestions_DrawNode", null, new DrawTreeNodeEventArgs(graphics, quiz.QuestionNodes[0].Nodes[0],
+                    new Rectangle(0, 0, 20, 20), TreeNodeStates.Hot | TreeNodeStates.Selected | TreeNodeStates.Focused));
+            Assert.Equal(Color.Salmon.ToArgb(), bitmap.GetPixel(19, 19).ToArgb());
             Assert.False(Private.Get<Button>(info, "btnReselect").Enabled);
             DoubleClick(Private.Get<NavigationTree>(info, "slideTree"), 0, 1);
             DoubleClick(Private.Get<NavigationTree>(info, "indexTree"), 2, 0);

@@ -84,7 +84,7 @@ namespace Evsafen.GUI
             // Colour only shows on the hot (hovered) answer while the button is held, so the
             // answer is revealed just while pressed; question nodes are not AnswerNode and always
             // draw plain.
-            if (mouseDown && (e.State == TreeNodeStates.Hot) && node != null)
+            if (mouseDown && ((e.State & TreeNodeStates.Hot) != 0) && node != null)
             {
                 if (node.Answer.correct)
                 {
