@@ -57,6 +57,7 @@ namespace Tests
             FAQ faq = new FAQ("Where is the handout?");
             faq.Uri = new Uri(Path.Combine(source, "handout.txt")).AbsoluteUri;
             lecture.presentations[0].slides[1].faqs.Add(faq);
+            lecture.presentations[0].slides[1].speakerNotes = null;
             FileManager.CreateWorkingDir();
 
             FileManager.SaveLectureToFile(lecture, Path.Combine(target, "copy.v2.xml"));

@@ -24,8 +24,7 @@ namespace Evsafen
         public List<Slide> slides = new List<Slide>();
 
         /// <summary>
-        /// Deep copy. Each slide is cloned, so every slide must meet Slide.Clone's non-null string
-        /// requirement.
+        /// Deep copy. Each slide is cloned.
         /// </summary>
         public object Clone()
         {

@@ -146,8 +146,7 @@ namespace Evsafen
 
         public object Clone()
         {
-            // Deep copy, apart from isLast, which is not copied. String.Copy throws on null, so
-            // speakerNotes, slideText, title and presentationName must all be set.
+            // Deep copy, apart from isLast, which is not copied.
             Slide newSlide = new Slide();
             foreach (Question q in this.questions)
                 newSlide.questions.Add((Question)q.Clone());
@@ -161,11 +160,11 @@ namespace Evsafen
                 newSlide.indices.Add(String.Copy(i));
             foreach (double o in this.occurrences)
                 newSlide.occurrences.Add(o);
-            newSlide.speakerNotes = String.Copy(this.speakerNotes);
-            newSlide.slideText = String.Copy(this.slideText);
-            newSlide.title = String.Copy(this.title);
+            newSlide.speakerNotes = this.speakerNotes;
+            newSlide.slideText = this.slideText;
+            newSlide.title = this.title;
             newSlide.id = this.id;
-            newSlide.presentationName = String.Copy(this.presentationName);
+            newSlide.presentationName = this.presentationName;
             return newSlide;
         }
     }
