@@ -27,8 +27,8 @@ namespace Tests
             Lecture lecture = new Lecture();
             Presentation presentation = new Presentation();
             Slide slide = Sample.Slide(1, text, 75);
-            slide.slideText = "";
-            slide.speakerNotes = "";
+            slide.slideText = null;
+            slide.speakerNotes = null;
             presentation.slides.Add(slide);
             lecture.presentations.Add(presentation);
             return lecture;

@@ -51,7 +51,7 @@ namespace Evsafen
                     // later showings of the slide are never indexed.
                     timeOccurrence = slide.occurrences[0];
                     //naslov:
-                    string[] searchedText = slide.title.Split('\n');
+                    string[] searchedText = (slide.title ?? "").Split('\n');
                     foreach (string s in searchedText)
                     {
                         indexs = makeIndexStructure(s, timeOccurrence);
@@ -63,7 +63,7 @@ namespace Evsafen
                     }
                     searchedText = null;
                     //tekst prosojnice:
-                    searchedText = slide.slideText.Split('\n');
+                    searchedText = (slide.slideText ?? "").Split('\n');
                     foreach (string s in searchedText)
                     {
                         indexs = makeIndexStructure(s, timeOccurrence);
@@ -75,7 +75,7 @@ namespace Evsafen
                     }
                     searchedText = null;
                     //predavateljev komentar:
-                    searchedText = slide.speakerNotes.Split('\n');
+                    searchedText = (slide.speakerNotes ?? "").Split('\n');
                     foreach (string s in searchedText)
                     {
                         indexs = makeIndexStructure(s, timeOccurrence);
