@@ -19,6 +19,7 @@ namespace Tests
         {
             string folder = Sample.NewFolder();
             Lecture lecture = Sample.Lecture();
+            lecture.title = "Graphs?*\"<>| " + Guid.NewGuid().ToString("N");
             Slide slide = lecture.presentations[0].slides[0];
             Link handout = new Link("Handout");
             handout.Uri = "lecture/handout.txt";
@@ -35,6 +36,7 @@ namespace Tests
             mark.time = 60;
             lecture.bookMarks.Add(mark);
             FileManager.SaveLectureBookMarks(lecture);
+            Assert.True(File.Exists(Path.Combine(FileManager.BookMarksPath, lecture.title.Replace("?*\"<>| ", "_______") + "_1_12_2026.bks")));
 
             Lecture opened = FileManager.OpenLectureFromFile(Path.Combine(folder, "lecture.xml"));
 

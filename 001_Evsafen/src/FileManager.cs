@@ -80,8 +80,10 @@ namespace Evsafen
                 // Characters that cannot appear in file names are replaced, e.g. title "A: B" and
                 // date "1/2" give "A__B_1_2.bks"; OpenLectureFromFile must build the same name to
                 // find the bookmarks.
-                string titleForMark = lecture.title.Replace(' ', '_').Replace('\'', '_').Replace('/', '_').Replace('\\', '_').Replace(':', '_');
-                string dateForMark = lecture.date.Replace(' ', '_').Replace('\'', '_').Replace('/', '_').Replace('\\', '_').Replace(':', '_');
+                string titleForMark = lecture.title.Replace(' ', '_').Replace('\'', '_').Replace('/', '_').Replace('\\', '_').Replace(':', '_')
+                    .Replace('?', '_').Replace('*', '_').Replace('"', '_').Replace('<', '_').Replace('>', '_').Replace('|', '_');
+                string dateForMark = lecture.date.Replace(' ', '_').Replace('\'', '_').Replace('/', '_').Replace('\\', '_').Replace(':', '_')
+                    .Replace('?', '_').Replace('*', '_').Replace('"', '_').Replace('<', '_').Replace('>', '_').Replace('|', '_');
                 string path = BookMarksPath + "\\" + titleForMark + "_" + dateForMark + ".bks";
                 FileStream file = new FileStream(path, FileMode.Create);
                 writer.Serialize(file, bookMarks);
@@ -124,8 +126,10 @@ namespace Evsafen
 
             // Get book marks
             FileInfo fi = new FileInfo(path);
-            string titleForMark = lecture.title.Replace(' ', '_').Replace('\'', '_').Replace('/', '_').Replace('\\', '_').Replace(':', '_');
-            string dateForMark = lecture.date.Replace(' ', '_').Replace('\'', '_').Replace('/', '_').Replace('\\', '_').Replace(':', '_');
+            string titleForMark = lecture.title.Replace(' ', '_').Replace('\'', '_').Replace('/', '_').Replace('\\', '_').Replace(':', '_')
+                .Replace('?', '_').Replace('*', '_').Replace('"', '_').Replace('<', '_').Replace('>', '_').Replace('|', '_');
+            string dateForMark = lecture.date.Replace(' ', '_').Replace('\'', '_').Replace('/', '_').Replace('\\', '_').Replace(':', '_')
+                .Replace('?', '_').Replace('*', '_').Replace('"', '_').Replace('<', '_').Replace('>', '_').Replace('|', '_');
             string bookMarkPath = BookMarksPath + "\\" + titleForMark + "_" + dateForMark + ".bks";
             if (File.Exists(bookMarkPath))
             {
