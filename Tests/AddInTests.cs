@@ -240,6 +240,81 @@ namespace Tests
             Assert.Equal("path", editor.Items[0].Text);
         }
 
+        static Evsafen.FAQ Faq(string question, string uri)
+        {
+            Evsafen.FAQ faq = new Evsafen.FAQ(question);
+            faq.Uri = uri;
+            return faq;
+        }
+
+        [Fact]
+        public void FAQEditorWritesAnAnswerOnlyIntoItsOwnQuestion()
+        {
+            FAQEditor editor = new FAQEditor();
+            Evsafen.Slide first = new Evsafen.Slide(), second = new Evsafen.Slide();
+            first.faqs.AddRange(new[] { Faq("Where?", "http://localhost/where"), Faq("Why?", "") });
+            second.faqs.AddRange(new[] { Faq("Who?", "http://localhost/who"), Faq("When?", "http://localhost/when") });
+            ListBox list = Private.Get<ListBox>(editor, "listboxQuestions");
+            RichTextBox answer = Private.Get<RichTextBox>(editor, "richTextBoxAnswer");
+            editor.Slide = first;
+
+            // A click below the rows selects nothing.
+            Private.Click(editor, "listboxQuestions_MouseClick");
+
+            // The row is chosen with the keyboard, and the pointer then leaves the edited answer.
+            list.SelectedIndex = 1;
+            Private.Click(editor, "richTextBox_Click");
+            answer.Text = "http://localhost/why";
+            Private.Click(editor, "richTextBox_LostFocus");
+            Assert.Equal(1, list.SelectedIndex);
+            Assert.Equal("http://localhost/why", first.faqs[1].Uri);
+
+            // An answer being edited when the slide changes stays with the slide it came from.
+            Private.Click(editor, "richTextBox_Click");
+            editor.Slide = second;
+            list.SelectedIndex = 0;
+            Private.Click(editor, "listboxQuestions_MouseClick");
+            Assert.Equal("http://localhost/when", second.faqs[1].Uri);
+        }
+
+        [Fact]
+        public void EditorsIgnoreClicksOffTheirRowsAndNodes()
+        {
+            AddIn addIn = new AddIn();
+            MouseEventArgs below = new MouseEventArgs(MouseButtons.Left, 2, 10, 150, 0);
+            foreach (ListView editor in new ListView[] { addIn.Editor<LinkEditor>("linkEditor"), addIn.Editor<WebEditor>("webEditor") })
+            {
+                editor.Size = new System.Drawing.Size(400, 200);
+                Private.Call(editor, "OnMouseDoubleClick", below);
+            }
+
+            // Add new answer, from a menu left over from a question, while a placeholder is selected.
+            Private.Click(addIn.Content, "addNewAnswerToolStripMenuItem_Click");
+            Assert.IsType<NewQuestionNode>(Assert.Single(addIn.Editor<QuestionEditor>("questionEditor").Nodes.Cast<TreeNode>()));
+        }
+
+        [Fact]
+        public void AClosedEditorLeavesTheSharedEditorBoxesToTheNextOne()
+        {
+            Form form = new Form();
+            QuestionEditor oldQuestions = new QuestionEditor();
+            form.Controls.Add(oldQuestions);
+            form.Controls.Add(new LinkEditor());
+            QuestionNode oldQuestion = oldQuestions.AddNewQuestion(0);
+            oldQuestions.SelectedNode = oldQuestion;
+            form.Show();
+            form.Close();
+
+            new LinkEditor().AddNewLink(0).StartEditingTitle();
+            QuestionNode question = new QuestionEditor().AddNewQuestion(0);
+            question.StartEditing();
+            QuestionNode.editor.Text = "Why?";
+            Private.Call(QuestionNode.editor, "OnLostFocus", EventArgs.Empty);
+
+            Assert.Equal("Why?", question.Question.Text);
+            Assert.Equal("new question", oldQuestion.Question.Text);
+        }
+
         [Fact]
         public void QuestionMenuOffersWhatAppliesToTheNode()
         {

@@ -200,6 +200,8 @@ namespace RalnoTor
             set
             {
                 slide = value;
+                // An answer edit left pending belongs to the previous slide's list.
+                this.editingAnswer = false;
 
                 this.listboxQuestions.Items.Clear();
                 // The list always mirrors slide.faqs in order, followed by exactly one NewFAQItem.
@@ -304,6 +306,9 @@ namespace RalnoTor
             // If the user edited the URI, write it to the selected question.
             if (this.listboxQuestions.SelectedItems.Count > 0 && this.editingAnswer)
             {
+                // The row may have been selected with the keyboard, so it is recorded here to be
+                // reselected after the rebuild.
+                this.currentSelectedIndexLBox = this.listboxQuestions.SelectedIndices[0];
                 ((FAQ)this.listboxQuestions.SelectedItems[0]).Uri =
                     this.richTextBoxAnswer.Text;
 
@@ -394,6 +399,10 @@ namespace RalnoTor
         //question.
         private void listboxQuestions_MouseClick(object sender, System.EventArgs e)
         {
+            // A click below the rows selects nothing.
+            if (this.listboxQuestions.SelectedIndices.Count == 0)
+                return;
+
             // Get the selected index for future use.
             int newSelectedIndexLBox = this.listboxQuestions.SelectedIndices[0];
 
@@ -445,6 +454,8 @@ namespace RalnoTor
         //on top of the newly selcted question.
         private void listboxQuestions_MouseDoubleClick(object sender, System.EventArgs e)
         {
+            if (this.listboxQuestions.SelectedIndices.Count == 0)
+                return;
 
             // Get the selected index for future use. (by default this should
             // be the one already selected).

@@ -32,6 +32,21 @@ namespace RalnoTor
         }
 
         /// <summary>
+        /// The shared editor box outlives this control: it is taken out before the child controls are
+        /// disposed, and this control's handlers come off it.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                IndexItem.editor.LostFocus -= new System.EventHandler(editor_LostFocus);
+                IndexItem.editor.KeyPress -= new KeyPressEventHandler(editor_KeyPress);
+                this.Controls.Remove(IndexItem.editor);
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
         /// Inserts the row and the index at the same position, so rows and slide.indices stay in
         /// step.
         /// </summary>

@@ -197,7 +197,7 @@ namespace RalnoTor
 			{
 				questionEditor.ExpandQuestion((QuestionNode)questionEditor.SelectedNode);
 			}
-			((QuestionNode)questionEditor.SelectedNode).AddNewAnswer().StartEditing();
+			if(questionEditor.SelectedNode is QuestionNode)((QuestionNode)questionEditor.SelectedNode).AddNewAnswer().StartEditing();
 		}
 
 		private void browseLinkURIToolStripMenuItem_Click(object sender, EventArgs e)

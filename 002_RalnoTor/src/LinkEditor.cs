@@ -63,6 +63,21 @@ namespace RalnoTor
                 Items.Add(new NewLinkItem());
         }
 
+        /// <summary>
+        /// The shared editor box outlives this control: it is taken out before the child controls are
+        /// disposed, and this control's handlers come off it.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                LinkItem.editor.LostFocus -= new System.EventHandler(editor_LostFocus);
+                LinkItem.editor.KeyPress -= new KeyPressEventHandler(editor_KeyPress);
+                Controls.Remove(LinkItem.editor);
+            }
+            base.Dispose(disposing);
+        }
+
         Slide slide;
         Button browseButton;
 
@@ -175,7 +190,7 @@ namespace RalnoTor
                 {
                     // The browse button appears only for a left click on the URI cell. It is
                     // pinned to the row's right edge, 16 pixels being its width.
-                    if ((item is LinkItem) && LinkItem.UriTag.CompareTo(item.GetSubItemAt(e.X, e.Y).Tag) == 0)
+                    if ((item is LinkItem) && (item.GetSubItemAt(e.X, e.Y) != null) && LinkItem.UriTag.CompareTo(item.GetSubItemAt(e.X, e.Y).Tag) == 0)
                     {
                         browseButton.Location = new System.Drawing.Point(item.Bounds.Right - 16, item.Bounds.Y);
                         browseButton.Show();
@@ -213,14 +228,15 @@ namespace RalnoTor
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             ListViewItem item = GetItemAt(e.X, e.Y);
-            ListViewItem.ListViewSubItem subitem = item.GetSubItemAt(e.X, e.Y);
+            // Below the last row there is no item, and right of the last column no sub-item.
+            ListViewItem.ListViewSubItem subitem = (item != null) ? item.GetSubItemAt(e.X, e.Y) : null;
             if (item is NewLinkItem)
             {
                 LinkItem w = AddNewLink();
                 w.Selected = true;
                 w.StartEditingTitle();
             }
-            else
+            else if (subitem != null)
             {
                 // The sub-item Tag tells which cell was hit: the title cell or the URI cell.
                 if (subitem.Tag.Equals(LinkItem.UriTag))

@@ -101,6 +101,24 @@ namespace RalnoTor
         }
 
         /// <summary>
+        /// The shared editor boxes outlive this control: they are taken out before the child controls
+        /// are disposed, and this control's handlers come off them.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                QuestionNode.editor.LostFocus -= new System.EventHandler(editor_LostFocus);
+                QuestionNode.editor.KeyDown -= new KeyEventHandler(editor_KeyDown);
+                this.Controls.Remove(QuestionNode.editor);
+                AnswerNode.editor.LostFocus -= new System.EventHandler(editor_LostFocus);
+                AnswerNode.editor.KeyDown -= new KeyEventHandler(editor_KeyDown);
+                this.Controls.Remove(AnswerNode.editor);
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
         /// Inserts the node at the given position but appends the question to the slide's list, so
         /// list order and tree order can differ when inserting before the end.
         /// </summary>

@@ -111,6 +111,21 @@ namespace RalnoTor
             }
         }
 
+        /// <summary>
+        /// The shared editor box outlives this control: it is taken out before the child controls are
+        /// disposed, and this control's handlers come off it.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                WebItem.editor.LostFocus -= new System.EventHandler(editor_LostFocus);
+                WebItem.editor.KeyPress -= new KeyPressEventHandler(editor_KeyPress);
+                this.Controls.Remove(WebItem.editor);
+            }
+            base.Dispose(disposing);
+        }
+
         public WebItem AddNewWeb()
         {
             // Throws if nothing is selected; the double-click path relies on the placeholder row
@@ -204,7 +219,7 @@ namespace RalnoTor
                 {
                     // Sub-items are identified by their Tag strings, which Init sets. The browse
                     // button is shown only when the URI cell is clicked.
-                    if (item is WebItem && WebItem.UriTag.CompareTo(item.GetSubItemAt(e.X, e.Y).Tag) == 0)
+                    if (item is WebItem && item.GetSubItemAt(e.X, e.Y) != null && WebItem.UriTag.CompareTo(item.GetSubItemAt(e.X, e.Y).Tag) == 0)
                     {
                         // The button is placed flush with the row's right edge, 16 pixels wide to
                         // match its size.
@@ -247,9 +262,9 @@ namespace RalnoTor
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             ListViewItem item = this.GetItemAt(e.X, e.Y);
-            // GetItemAt returns null when the double-click lands below the last row, so item is
-            // used unchecked here.
-            ListViewItem.ListViewSubItem subitem = item.GetSubItemAt(e.X, e.Y);
+            // GetItemAt returns null when the double-click lands below the last row, and
+            // GetSubItemAt returns null right of the last column.
+            ListViewItem.ListViewSubItem subitem = item != null ? item.GetSubItemAt(e.X, e.Y) : null;
 
             // A new link is inserted at the selected index, which is the placeholder row itself,
             // so the placeholder moves down and stays last.
@@ -259,12 +274,12 @@ namespace RalnoTor
                 nitem.Selected = true;
                 nitem.StartEditingTitle();
             }
-            else if (WebItem.UriTag.Equals(subitem.Tag))
+            else if (subitem != null && WebItem.UriTag.Equals(subitem.Tag))
             {
                 browseButton.Hide();
                 ((WebItem)item).StartEditingUri();
             }
-            else if (WebItem.TitleTag.Equals(subitem.Tag))
+            else if (subitem != null && WebItem.TitleTag.Equals(subitem.Tag))
             {
                 ((WebItem)item).StartEditingTitle();
             }
