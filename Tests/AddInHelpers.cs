@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -49,6 +50,10 @@ namespace Tests
     class Dialogs : IDisposable
     {
         private readonly Timer timer = new Timer();
+        /// <summary>
+        /// The captions of the message boxes closed.
+        /// </summary>
+        public readonly List<string> Shown = new List<string>();
 
         public Dialogs(Func<Form, bool> answer)
         {
@@ -58,7 +63,10 @@ namespace Tests
                 foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (form.GetType().Name.Contains("MessageBox"))
+                    {
+                        Shown.Add(form.Text);
                         form.Close();
+                    }
                     else if (form.Visible && answer != null && answer(form))
                         answer = null;
                 }

@@ -150,6 +150,16 @@ namespace Tests
             Assert.Contains("Start with the bridges of the city", File.ReadAllText(Path.Combine(output, "Speaker Notes.alc")));
             Assert.Contains("<content>A graph has vertices and edges</content>", File.ReadAllText(Path.Combine(output, "Slide Text.alc")));
             Assert.Contains("<author>A. Lecturer</author>", File.ReadAllText(Path.Combine(output, "Quiz.alc")));
+
+            // A slide that can't be read is reported, and nothing is written.
+            Directory.Delete(output, true);
+            addIn.ContentShape(1).TextFrame.TextRange.Text = "not xml";
+            using (Dialogs dialogs = new Dialogs(f => Press(f, typeof(ConstantsEditor), "buttonExport")))
+            {
+                Publisher.Publish(addIn.Application.ActivePresentation);
+                Assert.Equal(new string[] { "LeCTo PowerPoint Add-in exception" }, dialogs.Shown.ToArray());
+            }
+            Assert.False(Directory.Exists(output));
         }
 
         [Fact]

@@ -49,8 +49,8 @@ namespace RalnoTor
                 constants = editor.Constants();
 
                 // Stays null if the presentation has no slide collection, or if any slide in the
-                // range threw while being read. Both cases skip the export without telling the
-                // user.
+                // range threw while being read; each such slide has been reported. Both cases skip
+                // the export.
                 List<Evsafen.Slide> lectoslides = null;
                 if (presentation.Slides != null)
                 {
@@ -542,7 +542,7 @@ namespace RalnoTor
         /// <summary>
         /// Generates a list of Evsafen.Slide objects from powerpoint slides.
         /// Reads the serialized content shape of each slide, its speaker notes, text and title.
-        /// Returns null if any slide could not be read.
+        /// Returns null if any slide could not be read, after showing the user each such slide.
         /// </summary>
         /// <param name="slides"></param>
         /// <returns></returns>
@@ -639,9 +639,10 @@ namespace RalnoTor
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception exc)
                 {
                     everythingOk = false;
+                    MessageBox.Show("Slide " + i + " could not be read: " + exc.Message, "LeCTo PowerPoint Add-in exception");
                 }
             }
 
