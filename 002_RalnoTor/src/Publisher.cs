@@ -361,9 +361,6 @@ namespace RalnoTor
                 writer.WriteElementString("author", constants.Author);
                 writer.WriteElementString("company", constants.Company);
                 writer.WriteElementString("date", constants.Date.ToString());
-                writer.WriteElementString("author", constants.Author);
-                writer.WriteElementString("company", constants.Company);
-                writer.WriteElementString("date", constants.Date.ToString());
 
                 writer.WriteStartElement("size");
                 writer.WriteElementString("width", "250");
