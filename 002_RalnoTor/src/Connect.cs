@@ -300,10 +300,10 @@ namespace RalnoTor
             // released right after. A click while it is already down does nothing.
             if (this.btnExportContentToAlcFiles.State == Office.MsoButtonState.msoButtonUp)
             {
-                this.btnExportContentToAlcFiles.State = Office.MsoButtonState.msoButtonDown;
-                // The panel is hidden before publishing, and its VisibleChanged handler releases
-                // the other buttons.
+                // The panel is hidden before the button is pressed, because its VisibleChanged
+                // handler releases every button.
                 this.leCToContent.Hide();
+                this.btnExportContentToAlcFiles.State = Office.MsoButtonState.msoButtonDown;
                 Publisher.Publish(this.applicationObject.ActivePresentation);
                 this.btnExportContentToAlcFiles.State = Office.MsoButtonState.msoButtonUp;
 
