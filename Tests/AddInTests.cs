@@ -293,10 +293,7 @@ namespace Tests
             AddIn addIn = new AddIn();
             MouseEventArgs below = new MouseEventArgs(MouseButtons.Left, 2, 10, 150, 0);
             foreach (ListView editor in new ListView[] { addIn.Editor<LinkEditor>("linkEditor"), addIn.Editor<WebEditor>("webEditor") })
-            {
-                editor.Size = new System.Drawing.Size(400, 200);
                 Private.Call(editor, "OnMouseDoubleClick", below);
-            }
 
             // Add new answer, from a menu left over from a question, while a placeholder is selected.
             Private.Click(addIn.Content, "addNewAnswerToolStripMenuItem_Click");

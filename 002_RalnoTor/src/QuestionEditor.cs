@@ -101,8 +101,8 @@ namespace RalnoTor
         }
 
         /// <summary>
-        /// The shared editor boxes outlive this control: they are taken out before the child controls
-        /// are disposed, and this control's handlers come off them.
+        /// The shared editor boxes outlive this control: they are taken out before the child
+        /// controls are disposed, and this control's handlers come off them.
         /// </summary>
         protected override void Dispose(bool disposing)
         {

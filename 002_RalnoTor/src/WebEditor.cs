@@ -112,8 +112,8 @@ namespace RalnoTor
         }
 
         /// <summary>
-        /// The shared editor box outlives this control: it is taken out before the child controls are
-        /// disposed, and this control's handlers come off it.
+        /// The shared editor box outlives this control: it is taken out before the child controls
+        /// are disposed, and this control's handlers come off it.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
