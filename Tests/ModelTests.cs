@@ -20,6 +20,12 @@ namespace Tests
             Assert.Null(timeLine[-1]);
             Assert.Null(timeLine[120 + 1000000]);
             Assert.Null(new TimeLine()[0]);
+
+            // A second presentation whose slide starts at the same second as one before.
+            Presentation other = new Presentation();
+            other.slides.Add(Sample.Slide(300, "Cycles", 60));
+            lecture.presentations.Add(other);
+            Assert.Equal(4, TimeLine.Create(lecture.presentations).TimeFrames.Count);
         }
 
         static Lecture OneSlide(string text)
