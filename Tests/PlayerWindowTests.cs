@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Evsafen;
@@ -92,6 +93,17 @@ namespace Tests
             Private.Get<RichTextBox>(info, "rtbAnnotationsText").Text = "look again";
 
             Assert.Contains("look again", File.ReadAllText(Path.Combine(folder, "mine.lua")));
+
+            // Imports a file whose name has no dot, which the dialog's "*lua" filter lets through.
+            File.Copy(Path.Combine(folder, "mine.lua"), Path.Combine(folder, "minelua"));
+            using (new Dialogs(f =>
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = Path.Combine(folder, "minelua");
+                f.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                return true;
+            }))
+                Private.Click(info, "btnImportUA_Click");
+            Assert.Equal("minelua", Private.Get<TextBox>(info, "tbUAFileName").Text);
         }
 
         [Fact]

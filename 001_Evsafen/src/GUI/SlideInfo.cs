@@ -177,11 +177,13 @@ namespace Evsafen.GUI {
 				UserAnnotationManager.readFromFile(fileDialog.FileName.ToString());
 				string ime = fileDialog.SafeFileName;
 				int index = ime.IndexOf('.');             
-				// Keeps only the part before the first dot, so "my.notes.lua" gives "my".
-				tbUAFileName.Text = ime.Remove(index);
+				// Keeps only the part before the first dot, so "my.notes.lua" gives "my"; a name
+				// with no dot is kept whole.
+				tbUAFileName.Text = index < 0 ? ime : ime.Remove(index);
 
 				if (UnpauseForQuesions != null) UnpauseForQuesions(sender, e);
 			}
+			fileDialog.Dispose();
 		}
 
 		/// <summary>
