@@ -106,9 +106,9 @@ namespace Evsafen
             settings.XmlResolver = null;
 
             XmlSerializer reader = new XmlSerializer(typeof(Lecture));
-            FileStream file = new FileStream(path, FileMode.Open);
-            Lecture lecture = (Lecture)reader.Deserialize(XmlReader.Create(file, settings));
-            file.Close();
+            Lecture lecture;
+            using (FileStream file = new FileStream(path, FileMode.Open))
+                lecture = (Lecture)reader.Deserialize(XmlReader.Create(file, settings));
 
             // Recreate the timeline
             lecture.timeLine = TimeLine.Create(lecture.presentations);
@@ -135,9 +135,9 @@ namespace Evsafen
             {
                 
                 XmlSerializer reader1 = new XmlSerializer(typeof(BookMark[]));
-                FileStream file1 = File.Open(bookMarkPath, FileMode.Open);
-                BookMark[] bookMarks= (BookMark[])reader1.Deserialize(XmlReader.Create(file1, settings));
-                file1.Close();
+                BookMark[] bookMarks;
+                using (FileStream file1 = File.Open(bookMarkPath, FileMode.Open))
+                    bookMarks = (BookMark[])reader1.Deserialize(XmlReader.Create(file1, settings));
                 lecture.bookMarks.AddRange(bookMarks);
             }
             
