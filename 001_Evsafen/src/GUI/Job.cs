@@ -160,12 +160,13 @@ namespace Evsafen.GUI
     {
       bool done = false;
 
-      // Undo takes tasks in the order they finished, from the front of tasksFinished.
+      // Undo takes tasks in the reverse of the order they finished, from the back of
+      // tasksFinished, so later work is undone before the work it rests on.
       if (state == JobState.Canceling) // go through the finished tasks and undo them
       {
         if (this.tasksFinished.Count > 0)
         {
-          this.curTask = (Task)this.tasksFinished[0];
+          this.curTask = (Task)this.tasksFinished[this.tasksFinished.Count - 1];
           this.tasksFinished.Remove(this.curTask);
           this.curTask.Undo();
         }
