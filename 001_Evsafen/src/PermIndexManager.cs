@@ -187,8 +187,8 @@ namespace Evsafen
                 // is on and the word is all upper case, e.g. "CPU".
                 if (key.Length <= lengthNotToIndex && !indexWordsCapital) { keyWordIndex++; continue; }
                 if (key.Length <= lengthNotToIndex && indexWordsCapital && !key.Equals(key.ToUpper())) { keyWordIndex++; continue; }                
-                // Single characters are never indexed, even in upper case.
-                if (key.Length == 1) { keyWordIndex++; continue; }
+                // Single characters and empty words are never indexed, even in upper case.
+                if (key.Length <= 1) { keyWordIndex++; continue; }
                 if (exceptionsList != null)                
                     if (exceptionsList.Contains(key)) { keyWordIndex++; continue; }
                 // Collects up to wordsLeft words before the key, nearest first prepended; stops
