@@ -109,7 +109,8 @@ namespace Evsafen.GUI
                 // The ratio is kept in thousandths so integer math keeps precision. Example: range
                 // 0..100, value 25 gives ratio 250; with Width 201 and a 20-wide knob, X = 250 *
                 // 180 / 1000 = 45.
-                int sliderRatio = 1000 * (value - minimum) / (maximum - minimum);
+                // An empty range (Minimum equal to Maximum) keeps the knob at the left end.
+                int sliderRatio = maximum == minimum ? 0 : 1000 * (value - minimum) / (maximum - minimum);
                 sliderRect.X = sliderRatio * (Width-1 - sliderRect.Width) / 1000;
                 // Setting Value ends any drag in progress, so a following mouse move cannot
                 // overwrite the new value.
@@ -255,6 +256,12 @@ namespace Evsafen.GUI
                     {
                         curSliderImage = mouseOverSliderImage;
                     }
+                    else
+                    {
+                        curSliderImage = idleSliderImage;
+                    }
+
+                    Invalidate();
                 }
             }
         }
