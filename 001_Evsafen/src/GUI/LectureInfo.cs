@@ -780,6 +780,8 @@ namespace Evsafen.GUI
     
                 e.Graphics.DrawString(pii.ToString(),                               
                                      e.Font, timeBrush, e.Bounds, myStringFormatCenterAlign);
+            myStringFormatLeftAlign.Dispose();
+            myStringFormatCenterAlign.Dispose();
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Evsafen.GUI
         for (int j = 0; j < bm.Width; j++)
         {
           if (bits[3 * (bm.Width * i + j)] > 0)
-            region.Union(new Region(new Rectangle(j, i, 1, 1)));
+            region.Union(new Rectangle(j, i, 1, 1));
         }
       }
 
@@ -88,6 +88,8 @@ namespace Evsafen.GUI
         }
       }
 
+      controlBmp.Dispose();
+      parentBmp.Dispose();
       return composedBmp;
     }
   }

@@ -138,7 +138,8 @@ namespace Evsafen.GUI
             // so an unskinned button still shows its text.
             if (DesignMode || curImage == null)
             {
-                ButtonRenderer.DrawButton(pe.Graphics, DisplayRectangle, Text, new Font("Ariel", 9), false, System.Windows.Forms.VisualStyles.PushButtonState.Default);
+                using (Font font = new Font("Ariel", 9))
+                    ButtonRenderer.DrawButton(pe.Graphics, DisplayRectangle, Text, font, false, System.Windows.Forms.VisualStyles.PushButtonState.Default);
                 return;
             }
 
