@@ -98,6 +98,8 @@ namespace Tests
             File.Copy(Path.Combine(folder, "mine.lua"), Path.Combine(folder, "minelua"));
             using (new Dialogs(f =>
             {
+                if (f.Text != "Import user annotation file")
+                    return false;
                 f.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = Path.Combine(folder, "minelua");
                 f.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
                 return true;
