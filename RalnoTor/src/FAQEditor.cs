@@ -564,6 +564,4 @@ namespace RalnoTor
 
         }
     }
-
-    public enum LeCToContentType { Indices, Links, Questions, FAQs, Webs };
 }

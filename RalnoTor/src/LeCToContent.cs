@@ -663,4 +663,6 @@ namespace RalnoTor
 
 		
 	}
+
+	public enum LeCToContentType { Indices, Links, Questions, FAQs, Webs };
 }
