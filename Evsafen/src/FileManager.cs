@@ -134,10 +134,10 @@ namespace Evsafen
             if (File.Exists(bookMarkPath))
             {
                 
-                XmlSerializer reader1 = new XmlSerializer(typeof(BookMark[]));
+                XmlSerializer bookMarkReader = new XmlSerializer(typeof(BookMark[]));
                 BookMark[] bookMarks;
-                using (FileStream file1 = File.Open(bookMarkPath, FileMode.Open))
-                    bookMarks = (BookMark[])reader1.Deserialize(XmlReader.Create(file1, settings));
+                using (FileStream bookMarkFile = File.Open(bookMarkPath, FileMode.Open))
+                    bookMarks = (BookMark[])bookMarkReader.Deserialize(XmlReader.Create(bookMarkFile, settings));
                 lecture.bookMarks.AddRange(bookMarks);
             }
             

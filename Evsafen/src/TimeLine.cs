@@ -17,7 +17,7 @@ namespace Evsafen {
 			// Each expanded slide becomes one frame; a frame lasts until the next frame's start
 			// time, so frames never overlap and leave no gaps.
 			TimeLine timeLine = new TimeLine();
-			Dictionary<Slide, Slide> lds = new Dictionary<Slide, Slide>();
+			Dictionary<Slide, Slide> sourceSlides = new Dictionary<Slide, Slide>();
 			List<Slide> expandedSlides = new List<Slide>();
 			for (int i = 0; i < presentations.Count; i++) {
 				Presentation presentation = presentations[i];
@@ -25,7 +25,7 @@ namespace Evsafen {
 					Slide[] slides = slide.Expand();
 					// Keyed by the expanded copy itself, so two copies starting at the same second
 					// both fit; the map leads each expanded copy back to its source slide.
-					foreach (Slide expandedSlide in slides) lds.Add(expandedSlide, slide);
+					foreach (Slide expandedSlide in slides) sourceSlides.Add(expandedSlide, slide);
 					expandedSlides.AddRange(slides);
 				}
 			}
@@ -35,7 +35,7 @@ namespace Evsafen {
 			int n = expandedSlides.Count;
 			for (int i = 0; i < n; i++) {
 				Slide expandedSlide = expandedSlides[i];
-				Slide slide = lds[expandedSlide];
+				Slide slide = sourceSlides[expandedSlide];
 				TimeFrame timeFrame = new TimeFrame();
 				timeFrame.slide = slide;
 				timeFrame.startTime = expandedSlide.occurrences[0];

@@ -583,19 +583,19 @@ namespace Evsafen.GUI
 
                     foreach (Presentation p in lecture.presentations)
                     {
-                       int count = p.slides.Count;
-                       int count2 = 1;
+                       int lastSlide = p.slides.Count;
+                       int slideNumber = 1;
                        
                        foreach (Slide s in p.slides)
                        {
-                           // Marks the final slide of each presentation: with 4 slides, count2
+                           // Marks the final slide of each presentation: with 4 slides, slideNumber
                            // runs 1..4 and only the fourth gets isLast set.
-                           if (count == count2)
+                           if (lastSlide == slideNumber)
                            {
                                s.isLast = true;
                            }
 
-                           count2++;
+                           slideNumber++;
                            
                            // The same occurrence times go to the slide entry and to each of its
                            // keywords, so either one navigates to the times when the slide is

@@ -138,7 +138,7 @@ namespace Evsafen.GUI
             // so an unskinned button still shows its text.
             if (DesignMode || curImage == null)
             {
-                using (Font font = new Font("Ariel", 9))
+                using (Font font = new Font("Arial", 9))
                     ButtonRenderer.DrawButton(pe.Graphics, DisplayRectangle, Text, font, false, System.Windows.Forms.VisualStyles.PushButtonState.Default);
                 return;
             }

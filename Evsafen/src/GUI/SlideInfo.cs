@@ -7,7 +7,7 @@ using Evsafen;
 namespace Evsafen.GUI {
 	public partial class SlideInfo: Form {
 		public event System.EventHandler PauseForQuestions;
-		public event System.EventHandler UnpauseForQuesions;
+		public event System.EventHandler UnpauseForQuestions;
 
 		private Slide slide;
 		private string userAnnotationString;
@@ -21,7 +21,7 @@ namespace Evsafen.GUI {
 			rtbAnnotationsText.Visible = true;
 
 			// Hovering the window's controls raises PauseForQuestions and leaving raises
-			// UnpauseForQuesions, so the host can pause playback while the user reads.
+			// UnpauseForQuestions, so the host can pause playback while the user reads.
 			questionTree.MouseEnter += this.control_MouseEnter;
 			questionTree.MouseLeave += this.control_MouseLeave;
 			paneUserAnn.MouseEnter += this.control_MouseEnter;
@@ -59,7 +59,7 @@ namespace Evsafen.GUI {
 		}
 
 		private void control_MouseLeave(object sender, EventArgs e) {
-			if (UnpauseForQuesions != null) UnpauseForQuesions(sender, e);
+			if (UnpauseForQuestions != null) UnpauseForQuestions(sender, e);
 		}
 
 		private void control_MouseEnter(object sender, EventArgs e) {
@@ -181,7 +181,7 @@ namespace Evsafen.GUI {
 				// with no dot is kept whole.
 				tbUAFileName.Text = index < 0 ? ime : ime.Remove(index);
 
-				if (UnpauseForQuesions != null) UnpauseForQuesions(sender, e);
+				if (UnpauseForQuestions != null) UnpauseForQuestions(sender, e);
 			}
 			fileDialog.Dispose();
 		}
