@@ -104,8 +104,8 @@ namespace RalnoTor
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            // Key value 46 is the Delete key; the placeholder row is never deleted.
-            if (SelectedItems.Count > 0 && SelectedItems[0] is IndexItem && e.KeyValue == 46)
+            // The placeholder row is never deleted.
+            if (SelectedItems.Count > 0 && SelectedItems[0] is IndexItem && e.KeyCode == Keys.Delete)
             {
                 DeleteIndex((IndexItem)SelectedItems[0]);
             }

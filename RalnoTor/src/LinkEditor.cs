@@ -94,7 +94,7 @@ namespace RalnoTor
             Items.Insert(index, result);
             // With no slide attached the row is only displayed and is not stored in any slide's
             // links.
-            if ((slide != null))
+            if (slide != null)
                 slide.links.Add(result.Link);
             return result;
         }
@@ -104,10 +104,10 @@ namespace RalnoTor
             // The placeholder row is not a LinkItem and so can never be deleted.
             if (Items[index] is LinkItem)
             {
-                LinkItem resource = (LinkItem)Items[index];
-                if ((slide != null))
-                    slide.links.Remove(resource.Link);
-                Items.Remove(resource);
+                LinkItem linkItem = (LinkItem)Items[index];
+                if (slide != null)
+                    slide.links.Remove(linkItem.Link);
+                Items.Remove(linkItem);
             }
         }
 
@@ -172,9 +172,8 @@ namespace RalnoTor
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            // Key value 46 is the Delete key. It removes only real links, never the placeholder
-            // row.
-            if ((SelectedItems.Count > 0) && (SelectedItems[0] is LinkItem) && (e.KeyValue == 46))
+            // The Delete key removes only real links, never the placeholder row.
+            if (SelectedItems.Count > 0 && SelectedItems[0] is LinkItem && e.KeyCode == Keys.Delete)
             {
                 DeleteLink(SelectedIndices[0]);
             }
@@ -232,9 +231,9 @@ namespace RalnoTor
             ListViewItem.ListViewSubItem subitem = (item != null) ? item.GetSubItemAt(e.X, e.Y) : null;
             if (item is NewLinkItem)
             {
-                LinkItem w = AddNewLink();
-                w.Selected = true;
-                w.StartEditingTitle();
+                LinkItem newItem = AddNewLink();
+                newItem.Selected = true;
+                newItem.StartEditingTitle();
             }
             else if (subitem != null)
             {

@@ -185,7 +185,7 @@ namespace RalnoTor
 
         private void editor_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == (int) Keys.Enter)
+            if (e.KeyCode == Keys.Enter)
             {
                 // Remembered because StopEditing hides the editor and moving focus can change the
                 // selection; it is restored before focus goes back to the tree.
@@ -324,9 +324,9 @@ namespace RalnoTor
         {
             if (SelectedNode != null)
             {
-                // Enter starts editing and Delete (46) removes. Placeholders have no Delete
+                // Enter starts editing and Delete removes. Placeholders have no Delete
                 // handling, so they cannot be removed.
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (SelectedNode is NewQuestionNode)
                     {
@@ -346,7 +346,7 @@ namespace RalnoTor
                         ((AnswerNode)SelectedNode).StartEditing();
                     }
                 }
-                else if (e.KeyValue == 46)
+                else if (e.KeyCode == Keys.Delete)
                 {
                     if (SelectedNode is QuestionNode)
                     {

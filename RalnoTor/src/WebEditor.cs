@@ -132,9 +132,9 @@ namespace RalnoTor
 
         private void editor_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Enter (13) commits the edit. StopEditing returns true only after a URI edit, which
+            // Enter commits the edit. StopEditing returns true only after a URI edit, which
             // brings the browse button back.
-            if (e.KeyChar == 13 && SelectedItems.Count > 0 && ((WebItem)SelectedItems[0]).StopEditing())
+            if (e.KeyChar == '\r' && SelectedItems.Count > 0 && ((WebItem)SelectedItems[0]).StopEditing())
             {
                 browseButton.Show();
             }
@@ -150,7 +150,7 @@ namespace RalnoTor
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            if (SelectedItems.Count > 0 && SelectedItems[0] is WebItem && e.KeyValue == 46)
+            if (SelectedItems.Count > 0 && SelectedItems[0] is WebItem && e.KeyCode == Keys.Delete)
             {
                 DeleteWeb(SelectedIndices[0]);
             }
