@@ -131,7 +131,7 @@ namespace RalnoTor
             // Only a Yes result exports. Any other result discards this show's record.
             if (dlgRes.Equals(DialogResult.Yes))
             {
-                slideShow.ExportSlideShowToCCLFile();
+                slideShow.ExportSlideShowToCceFile();
                 MessageBox.Show(".cce file successfully created. ", "LeCTo PowerPoint Message");
             }
         }

@@ -54,18 +54,18 @@ namespace RalnoTor
             constants.WebTitle = textBoxWebTitle.Text;
             constants.Author = textBoxAuthor.Text;
             constants.Company = textBoxCompany.Text;
-            int temp = (int)numericUpDownSlRangeFrom.Value;
-            int temp2 = (int)numericUpDownSlRangeTo.Value;
+            int fromSlide = (int)numericUpDownSlRangeFrom.Value;
+            int toSlide = (int)numericUpDownSlRangeTo.Value;
             // The two spinners are not linked, so From can exceed To; swapping here keeps
             // FromSlide <= ToSlide, e.g. From 7, To 3 is stored as 3..7.
-            if (temp > temp2)
+            if (fromSlide > toSlide)
             {
-                int tempLocal = temp;
-                temp = temp2;
-                temp2 = tempLocal;
+                int swap = fromSlide;
+                fromSlide = toSlide;
+                toSlide = swap;
             }
-            constants.FromSlide = temp;
-            constants.ToSlide = temp2;
+            constants.FromSlide = fromSlide;
+            constants.ToSlide = toSlide;
         }
     }
 }

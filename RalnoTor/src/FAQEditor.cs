@@ -57,15 +57,6 @@ namespace RalnoTor
 
             richTextBoxAnswer.Enabled = false;
 
-            browseButton = new Button();
-            browseButton.UseVisualStyleBackColor = true;
-            browseButton.UseCompatibleTextRendering = false;
-            browseButton.Size = new System.Drawing.Size(16, 16);
-            browseButton.Image = Properties.Resources.BROWSE_IMAGE;
-            browseButton.Visible = false;
-            browseButton.Click +=
-                new System.EventHandler(this.browseButton_Click);
-
             this.CellBorderStyle = TableLayoutPanelCellBorderStyle.Inset;
             this.RowCount = 4;
             this.ColumnCount = 1;
@@ -267,7 +258,7 @@ namespace RalnoTor
             {
                 this.editingAnswer = true;
                 this.richTextBoxAnswer.Text =
-                    this.BrowseUri(this.richTextBoxAnswer.Text.ToString());
+                    this.BrowseUri(this.richTextBoxAnswer.Text);
 
                 // Record the row before Clear drops the selection, so it can be reselected after
                 // the rebuild.

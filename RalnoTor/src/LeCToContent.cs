@@ -290,8 +290,7 @@ namespace RalnoTor
 
 		protected override void WndProc(ref Message m)
 		{
-			int iMsg = (int)m.Msg;
-			if(iMsg == WM_SYSCOMMAND)
+			if(m.Msg == WM_SYSCOMMAND)
 			{
 				if(m.WParam.ToInt32() == SC_CLOSE)
 				{   // hide our window instead of closing it (to keep user settings)
@@ -474,28 +473,28 @@ namespace RalnoTor
 			// slideContent must be set before this runs; it is called from the VisibleContentType
 			// setter too, so setting that property before the first SetSlide dereferences a null
 			// slideContent.
-			String rz =DlgTitle+": "+slideContent.title+"/";
+			String title =DlgTitle+": "+slideContent.title+"/";
 			if(visibleContentType== LeCToContentType.Indices)
 			{
-				rz+="indices";
+				title+="indices";
 			}
 			else if(visibleContentType== LeCToContentType.Links)
 			{
-				rz+="links";
+				title+="links";
 			}
 			else if(visibleContentType== LeCToContentType.Webs)
 			{
-				rz+="webs";
+				title+="webs";
 			}
 			else if(visibleContentType== LeCToContentType.Questions)
 			{
-				rz+="questions";
+				title+="questions";
 			}
 			else if(visibleContentType== LeCToContentType.FAQs)
 			{
-				rz+="faqs";
+				title+="faqs";
 			}
-			this.Text = rz;
+			this.Text = title;
 		}
 
 		#region Windows Form Designer generated code

@@ -571,15 +571,15 @@ namespace RalnoTor
                     int shapeCount = currentSlide.Shapes.Count;
 
                     // go through all shapes of current slide
-                    for (int ij = 0; ij < shapeCount; ij++)
+                    for (int shapeIndex = 0; shapeIndex < shapeCount; shapeIndex++)
                     {
                         // Shape indices are 1-based, so the loop counter is shifted by one. Only
                         // the first shape named exactly EvsafenContent is used for each slide.
-                        if (currentSlide.Shapes[ij + 1].Name.CompareTo("EvsafenContent") == 0)
+                        if (currentSlide.Shapes[shapeIndex + 1].Name.CompareTo("EvsafenContent") == 0)
                         {
                             // The shape's text must deserialize as a Evsafen.Slide. Malformed
                             // text throws and is caught below, which fails the whole export.
-                            Evsafen.Slide evsafenSlide = (Evsafen.Slide)serializer.Deserialize(XmlReader.Create(new StringReader(currentSlide.Shapes[ij + 1].TextFrame.TextRange.Text), readerSettings));
+                            Evsafen.Slide evsafenSlide = (Evsafen.Slide)serializer.Deserialize(XmlReader.Create(new StringReader(currentSlide.Shapes[shapeIndex + 1].TextFrame.TextRange.Text), readerSettings));
                             // The id comes from PowerPoint rather than from the stored XML, so
                             // copied slides still get their own id.
                             evsafenSlide.id = currentSlide.SlideID;
@@ -659,15 +659,11 @@ namespace RalnoTor
         /// </summary>
         public static string GetProperty(object properties, Microsoft.Office.Interop.Word.WdBuiltInProperty property)
         {
-            // Trying to take one of the build-in properties
-            object propertiesObject = properties;
             // Calls the collection's indexer, Item(property), by reflection, because the
-            // properties object is a COM object with no typed interface.
-            string itemName = "Item";
-
-            // This call is outside the try block, so an unknown property index throws to the
-            // caller instead of returning an empty string.
-            object propertyItem = GetPropertyValue(propertiesObject, itemName, new object[] { property });
+            // properties object is a COM object with no typed interface. This call is outside the
+            // try block, so an unknown property index throws to the caller instead of returning an
+            // empty string.
+            object propertyItem = GetPropertyValue(properties, "Item", new object[] { property });
 
             object value = null;
             string result;

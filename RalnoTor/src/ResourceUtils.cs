@@ -31,7 +31,7 @@ namespace RalnoTor
             {
                 // On failure the error is shown and null is returned, so callers get null rather
                 // than an exception.
-                pic = (stdole.IPictureDisp)System.Windows.Forms.AxHost.GetIPictureDispFromPicture(((System.Drawing.Image)(bm)));
+                pic = (stdole.IPictureDisp)System.Windows.Forms.AxHost.GetIPictureDispFromPicture(bm);
             }
             catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); }
             return pic;

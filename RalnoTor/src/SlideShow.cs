@@ -40,7 +40,7 @@ namespace RalnoTor
             }
         }
 
-        public bool ExportSlideShowToCCLFile()
+        public bool ExportSlideShowToCceFile()
         {
             XmlWriterSettings xsettings = new XmlWriterSettings();
             xsettings.Indent = true;
@@ -84,7 +84,7 @@ namespace RalnoTor
             {
                 if (writer != null)
                 {
-                    ((IDisposable)writer).Dispose();
+                    writer.Dispose();
                 }
             }
 
@@ -100,18 +100,18 @@ namespace RalnoTor
     {
         private string contextId;
         private string contextName;
-        private System.Collections.Generic.List<DateTime> _occurrences;
+        private System.Collections.Generic.List<DateTime> occurrences;
 
         public SlideShowContext(string contextId, string contextName)
         {
             this.contextId = contextId;
             this.contextName = contextName;
-            this._occurrences = new System.Collections.Generic.List<DateTime>();
+            this.occurrences = new System.Collections.Generic.List<DateTime>();
         }
 
         public void AddOccurence(DateTime occurence)
         {
-            _occurrences.Add(occurence);
+            occurrences.Add(occurence);
         }
 
         public string ContextId
@@ -130,11 +130,11 @@ namespace RalnoTor
         {
             get
             {
-                return _occurrences;
+                return occurrences;
             }
             set
             {
-                _occurrences = value;
+                occurrences = value;
             }
         }
 

@@ -6,8 +6,6 @@ namespace RalnoTor
     {
         public WebEditorMenu()
         {
-            ToolStripItemCollection os = Items;
-
             insertNewWebToolStripMenuItem = new ToolStripMenuItem("Insert new web", RalnoTor.Properties.Resources.ADD_IMAGE);
             deleteWebToolStripMenuItem = new ToolStripMenuItem("Delete web", RalnoTor.Properties.Resources.DELETE_IMAGE);
             toolStripSeparator = new ToolStripSeparator();
@@ -15,7 +13,7 @@ namespace RalnoTor
             editWebURIToolStripMenuItem = new ToolStripMenuItem("Edit web URI");
             browseWebURIToolStripMenuItem = new ToolStripMenuItem("Browse web URI");
 
-            os.AddRange(new ToolStripItem[] { insertNewWebToolStripMenuItem, deleteWebToolStripMenuItem, toolStripSeparator, editWebToolStripMenuItem, editWebURIToolStripMenuItem, browseWebURIToolStripMenuItem });
+            Items.AddRange(new ToolStripItem[] { insertNewWebToolStripMenuItem, deleteWebToolStripMenuItem, toolStripSeparator, editWebToolStripMenuItem, editWebURIToolStripMenuItem, browseWebURIToolStripMenuItem });
         }
 
         /// <summary>
