@@ -5,6 +5,8 @@ using System.Collections;
 
 namespace Evsafen.GUI
 {
+  public delegate void JobFinishedCallback();
+
   public partial class Job : UserControl
   {
     /// <summary>

@@ -3,8 +3,6 @@ using System.Drawing.Imaging;
 
 namespace Evsafen.GUI
 {
-  public delegate void JobFinishedCallback();
-
   public class SkinHelper
   {
     /// <summary>
