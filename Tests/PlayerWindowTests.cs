@@ -100,8 +100,14 @@ namespace Tests
             {
                 if (f.Text != "Import user annotation file")
                     return false;
-                f.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = Path.Combine(folder, "minelua");
-                f.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                // Moves into the folder first: from a remembered folder that is gone, Mono's dialog
+                // starts on its "Desktop", where a full file path gives a message box, not the file.
+                ComboBox name = f.Controls.OfType<ComboBox>().First(c => c.Text == "");
+                Button open = f.Controls.OfType<Button>().First(b => b.Text == "Open");
+                name.Text = folder;
+                open.PerformClick();
+                name.Text = "minelua";
+                open.PerformClick();
                 return true;
             }))
                 Private.Click(info, "btnImportUA_Click");
